@@ -18,7 +18,7 @@ namespace CryptIt
             // constructor runs. Setting it later does not reach a panel that already exists.
             if (string.IsNullOrWhiteSpace( addedFile) == false)
             {
-                listView1.Items.Add(addedFile);
+                listView1.Items.Add(new ListViewItem(new[] { Path.GetFileName(addedFile), (new FileInfo(addedFile).Length / 1024).ToString(), "Won't be deleted" }) { Tag = addedFile });
 
             }
             
