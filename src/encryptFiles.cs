@@ -177,10 +177,13 @@ namespace CryptIt
                         // remaining files and also skips the deletion step.
                         try
                         {
+                        List<ListViewItem> encrypted = new List<ListViewItem>();
                         foreach (var iFile in listView1.Items)
                         {
 
                             var listItem = (ListViewItem)iFile;
+                            // A row whose original was deleted by an earlier run has no file left.
+                            if (listItem.SubItems[2].Text == "Deleted") { continue; }
                             string file = listItem.Tag.ToString(); //Get file path
 
                             // The output name keeps the full original name and appends ".aes", so
@@ -198,6 +201,7 @@ namespace CryptIt
                                 SharpAESCrypt.SharpAESCrypt.Extension_InsertCreateByIdentifier = true;
                                 SharpAESCrypt.SharpAESCrypt.Extension_InsertTimeStamp = true;
                                 SharpAESCrypt.SharpAESCrypt.Encrypt(epassword, file, ep);//Encryption of file
+                                encrypted.Add(listItem);
                                 elog.AppendText(" .. Done" + Environment.NewLine);
                             }
 
@@ -206,6 +210,7 @@ namespace CryptIt
                                 if (MessageBox.Show("[ " + Path.GetFileName(ep) + " ] exists do you want to overwrite it?", Path.GetFileName(ep) + " exists", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                 {
                                     SharpAESCrypt.SharpAESCrypt.Encrypt(epassword, file, ep);//Encryption of file
+                                    encrypted.Add(listItem);
                                     elog.AppendText(" .. Done" + Environment.NewLine);
                                 }
                                 else { elog.AppendText(" exists, done." + Environment.NewLine); }
@@ -216,12 +221,14 @@ namespace CryptIt
                         }
 
                         // Originals are deleted only after the loop has gone through every file
-                        // without an exception. Enabled is true only while at least one item is
-                        // checked, so both flags are required.
+                        // without an exception, and only those encrypted in this run: a declined
+                        // overwrite keeps its original. Enabled is true only while at least one
+                        // item is checked, so both flags are required.
                         if (deleteOriginal_cb.Enabled == true && deleteOriginal_cb.Checked == true)
                         {
                             foreach (ListViewItem item in listView1.CheckedItems)
                             {
+                                if (encrypted.Contains(item) == false) { continue; }
                                 File.Delete(item.Tag.ToString());
                                 item.SubItems[2].Text = "Deleted";
                                 item.BackColor = Color.Red;

@@ -226,17 +226,22 @@ namespace CryptIt.Tests
         [Fact]
         public void AnExistingAesFileIsOverwrittenOnlyWhenAllowed()
         {
-            encryptFiles panel = Show(new encryptFiles(new[] { NewFile("a.txt", 10) }));
+            string a = NewFile("a.txt", 10);
+            encryptFiles panel = Show(new encryptFiles(new[] { a }));
             string existing = Path.Combine(output, "a.txt.aes");
             File.WriteAllText(existing, "old");
+            List(panel).Items[0].Checked = true;
+            Get<CheckBox>(panel, "deleteOriginal_cb").Checked = true;
 
             Encrypt(panel, DialogResult.OK, DialogResult.No);
 
             Assert.Equal("old", File.ReadAllText(existing));
             Assert.Contains(" exists, done.", Log(panel));
+            Assert.True(File.Exists(a));
 
             Encrypt(panel, DialogResult.OK, DialogResult.Yes);
             Assert.StartsWith("AES", File.ReadAllText(existing));
+            Assert.False(File.Exists(a));
         }
 
         [Fact]
