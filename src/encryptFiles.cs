@@ -54,14 +54,11 @@ namespace CryptIt
         //Remove the selected files from the list
         void removeSelected()
         {
-            int j = 0;
             if (listView1.SelectedItems.Count >= 1)
             {
                 foreach (ListViewItem item in listView1.SelectedItems)
                 {
-                    string fileN = item.SubItems[0].Text;
                     item.Remove();
-                    j++;
                }
             }
 
@@ -298,7 +295,6 @@ namespace CryptIt
 
         private void listView1_DragDrop(object sender, DragEventArgs e)
         {
-                normalFiles = new string[0];
                 normalFiles = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 foreach (string f in normalFiles)
                 {
