@@ -175,10 +175,9 @@ namespace CryptIt
                         try
                         {
                         List<ListViewItem> encrypted = new List<ListViewItem>();
-                        foreach (var iFile in listView1.Items)
+                        foreach (ListViewItem listItem in listView1.Items)
                         {
 
-                            var listItem = (ListViewItem)iFile;
                             // A row whose original was deleted by an earlier run has no file left.
                             if (listItem.SubItems[2].Text == "Deleted") { continue; }
                             string file = listItem.Tag.ToString(); //Get file path
@@ -363,22 +362,17 @@ namespace CryptIt
         private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Ctrl+A reaches this handler through the menu item's shortcut key.
-            foreach(var ITEM in listView1.Items){
-                var iITEM = (ListViewItem)ITEM;
-                {
-                    iITEM.Selected = true;
-                }
+            foreach (ListViewItem item in listView1.Items)
+            {
+                item.Selected = true;
             }
         }
 
         private void deselectAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            foreach (var ITEM in listView1.Items)
+            foreach (ListViewItem item in listView1.Items)
             {
-                var iITEM = (ListViewItem)ITEM;
-                {
-                    iITEM.Selected = false;
-                }
+                item.Selected = false;
             }
         }
 
